@@ -9,8 +9,8 @@ namespace Overdriven
     public partial class GameManager //Center of all game logic here.
     {
         /// <summary>
-        /// Puts slots 1..4 back on pad control and clears the keyboard assignment. Slot 0 is not
-        /// touched.
+        /// Puts slots 1..4 back on pad control, then gives the keyboard to the first slot whose pad
+        /// is not connected. Slot 0 is not touched.
         /// </summary>
         public void RefreshControllers()
         {
@@ -20,6 +20,14 @@ namespace Overdriven
                 player[P].Controls = "X360 Controller";
                 player[P].IsKeyboard = false;
             }
+            // The first slot without a connected pad takes the keyboard.
+            for (int P = 1; P < 5 && KeyboardPlayer == 0; P++)
+                if (GamePad.GetState((PlayerIndex)(P - 1)).IsConnected == false)
+                {
+                    player[P].Controls = "Keyboard";
+                    player[P].IsKeyboard = true;
+                    KeyboardPlayer = P;
+                }
         }
 
         /// <summary>
@@ -56,7 +64,7 @@ namespace Overdriven
         public void UnStopOccluders()
         {
             for (int i = 0; i < MaxOccludersAndEnemies; i++)
-                if (OccludersAndEnemies[i].IsActive && OccludersAndEnemies[i].Trajectoire == 1 && OccludersAndEnemies[i].IsOccluder)
+                if (OccludersAndEnemies[i].IsActive && OccludersAndEnemies[i].Trajectoire == 0 && OccludersAndEnemies[i].IsOccluder)
                     OccludersAndEnemies[i].Trajectoire = 1;
         }
 
@@ -576,7 +584,7 @@ namespace Overdriven
                     player[i].Life = player[i].MaxLife;
                     player[i].Credits = 0;
                     player[i].HitsCounter = 0;
-                    player[i].PowerUpSpawnCounter = 0;
+                    PowerUpSpawnCounter = 0;
                 }
                 // The phase is reset before World is advanced.
                 ChangeGamePhase(1);
@@ -692,7 +700,7 @@ namespace Overdriven
                 player[i].IsDead = false;
                 player[i].Credits = 0; 
                 player[i].HitsCounter = 0; 
-                player[i].PowerUpSpawnCounter = 0;
+                PowerUpSpawnCounter = 0;
                 player[i].SuperBombs = 0;
                 // Colours of players already active before the reset are marked as taken again, so
                 // ChangePlayersColors will not hand them to someone else.

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Overdriven
 {
@@ -916,19 +915,18 @@ namespace Overdriven
         }
 
         /// <summary>
-        /// AlphaMoveBloody is reset to 1 or -1 at the ends and then doubled. Starting from 0, the
-        /// sequence goes 1→2, 2→4, and so on up to 256. At 256 it is set to -1 and doubled to -2.
-        /// On the next call, -2 is reset to 1.
+        /// AlphaMoveBloody bounces between 0 and 255: AlphaMoveBloodySens turns to 1 or -1 at the
+        /// ends and is added on every call.
         /// </summary>
         public void UpdateAlphaBloody()
         {
 
             if (AlphaMoveBloody <= 0)
-                AlphaMoveBloody = 1;
+                AlphaMoveBloodySens = 1;
             else if (AlphaMoveBloody >= 255)
-                AlphaMoveBloody = -1;
+                AlphaMoveBloodySens = -1;
 
-            AlphaMoveBloody += AlphaMoveBloody;
+            AlphaMoveBloody += AlphaMoveBloodySens;
         }
 
         /// <summary>

@@ -7,11 +7,8 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
-using Stinkiibaby.EasyPak;
 using Microsoft.Xna.Framework.Input.Touch;
 using EasyPak;
-using Stinkiibaby;
 
 namespace Overdriven
 {

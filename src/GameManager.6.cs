@@ -34,12 +34,12 @@ namespace Overdriven
                     if (DifficultyLevel == 1)
                     {
                         this.player[i].GetDamage(-1 * DifficultyLevel);
-                        this.miniboss.GetDamage(5);
+                        this.WorldBoss.GetDamage(5);
                     }
                     else if (DifficultyLevel >= 2)
                     {
                         this.player[i].GetDamage(-1 * DifficultyLevel * 2);
-                        this.miniboss.GetDamage(1);
+                        this.WorldBoss.GetDamage(1);
                     }
 
                     // The sound and impact flash fire on every frame of contact, not only the
@@ -182,7 +182,7 @@ namespace Overdriven
                                     Color[] playerC = new Color[this.player[i].PlayerTextureBox.Width * this.player[i].PlayerTextureBox.Height];
                                     player[i].PlayerTextureBox.GetData<Color>(playerC);
 
-                                    if (this.IntersectPixels(this.player[i].CollisionBox, playerC, this.OccludersAndEnemies[x].CollisionBox, occlud) == true)
+                                    if (IntersectPixels(this.player[i].CollisionBox, playerC, this.OccludersAndEnemies[x].CollisionBox, occlud) == true)
                                     {
                                         soundManager.PlaySound(soundManager.OnHitSound);
 

@@ -393,9 +393,8 @@ namespace Overdriven
                 savesAndAchievements.Achievements[20] = true;
 
             // Save Game
-            savesAndAchievements.SaveState(this, gameState);
-            // This is called after SaveState. Only the table update happens after that point.
             ScoreManager();
+            savesAndAchievements.SaveState(this, gameState);
             soundManager.StopMusic();
             soundManager.StopMusicToWinMusic(game);
             soundManager.Alarm.Stop();
@@ -447,8 +446,8 @@ namespace Overdriven
 
 
             // Save Game
-            savesAndAchievements.SaveState(this, gameState);
             ScoreManager();
+            savesAndAchievements.SaveState(this, gameState);
 
             // The state string must match the text other code compares against.
             gameState.State = "Game Over";

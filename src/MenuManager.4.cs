@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Overdriven
 {
@@ -829,7 +828,7 @@ namespace Overdriven
 				#region Options éditeur de contrôles
 				else if (gameState.State=="Options")
 				{
-					MaxChoice=3;
+					MaxChoice=6;
 
 					for (int i=1; i<=MaxChoice; i++)
 					{

@@ -959,7 +959,7 @@ namespace Overdriven
 
                     #region Menues' Backgrounds
                         // Bottom-row prompts for all menu screens except the title and the ending.
-                        if (gameState.State != "Main Title"  && gameState.State != "End Game" && gameState.State != "Unlooged")
+                        if (gameState.State != "Main Title"  && gameState.State != "End Game" && gameState.State != "Unlogged")
                         {
                             spriteBatch.Begin();
 

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using EasyPak;
 
 namespace Overdriven
@@ -16,7 +15,6 @@ namespace Overdriven
         /// a texture or font before loading.
         /// </summary>
         BackgroundManager backgroundManager;
-        SmokeBackground BackgroundEffect01;
         Texture2D t2dLockIcon;
         Texture2D t2dIconEmpty;
         Texture2D t2dIconSelector;
