@@ -13,6 +13,8 @@ namespace Overdriven
         public bool IsActive;
         public bool SideScroll;
         private float angle;
+        // The exact position, so the integer X and Y keep to the aimed heading.
+        private float fX, fY;
         private int MenuBarAlpha = 20; private int iMenuBarSens = 1;
         public int Speed = 4;
         private float fRotation;
@@ -45,6 +47,7 @@ namespace Overdriven
             MovingX = X + Z;
             this.IsActive = true;
             angle = (float)Math.Atan2(InputDestY - Y, InputDestX - MovingX);
+            fX = x; fY = y;
             MenuBarAlpha = 20; iMenuBarSens = 1;
         }
 
@@ -65,8 +68,10 @@ namespace Overdriven
                 }
                 MenuBarAlpha += iMenuBarSens;
 
-                X += (int)Math.Round(Math.Cos(angle) * Speed);
-                Y += (int)Math.Round(Math.Sin(angle) * Speed);
+                fX += (float)Math.Cos(angle) * Speed;
+                fY += (float)Math.Sin(angle) * Speed;
+                X = (int)Math.Round(fX);
+                Y = (int)Math.Round(fY);
 
                 if (Y > 1024)
                 {

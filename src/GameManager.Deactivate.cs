@@ -101,7 +101,6 @@ namespace Overdriven
             ScreenX = 0;
             ScreenY = 0;
 
-            PowerUpSpawnCounter = 0;
             EnemyTimer = 0;
             Elapsed2 = 0;
 

@@ -287,16 +287,16 @@ using (var pak = new ZipArchive(File.Create(Path.Combine(root, "Content.pak")), 
     }));
 }
 
-// Songs: a 1 s silent .ogg from sox and an .xnb that names it, with a 1000 ms duration.
+// Songs: a 60 s silent .ogg from sox and an .xnb that names it, with a 60000 ms duration.
 foreach (string name in songs)
 {
     string music = Path.Combine(root, "Musics", name);
-    Process.Start("sox", ["-n", "-r", "22050", "-c", "1", music + ".ogg", "trim", "0", "1"]).WaitForExit();
+    Process.Start("sox", ["-n", "-r", "4000", "-c", "1", "-C", "-1", music + ".ogg", "trim", "0", "60"]).WaitForExit();
     File.WriteAllBytes(music + ".xnb", Xnb(["SongReader", "Int32Reader"], w =>
     {
         w.Write(name + ".ogg");
         w.Write((byte)2);
-        w.Write(1000);
+        w.Write(60000);
     }));
 }
 

@@ -1,0 +1,251 @@
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Overdriven.Tests
+{
+    public class GameManagerTests
+    {
+        /// <summary>Main Menu, Space (Story), Space: stage 1 starts with player 1 on the keyboard.</summary>
+        static void StartGame(GameRun run)
+        {
+            run.ToMainMenu();
+            run.Press(Keys.Space, 10);
+            run.Press(Keys.Space, 10);
+            Assert.Equal("In Game Mode", run.State);
+        }
+
+        /// <summary>Holds a key for one game step (a 20-frame press repeats in the menus).</summary>
+        static void Tap(GameRun run, Keys key)
+        {
+            run.Hold(key);
+            run.Step(1);
+            run.Release(key);
+        }
+
+        /// <summary>Leaves what a run leaves behind: an enemy, bullets, a key taken, the boss and a mini-boss.
+        /// (The power-up counter is set on the end screen: play holds it at 0 while EnemyTimer is negative.)</summary>
+        static void Mess(GameRun run)
+        {
+            GameManager m = run.Manager;
+            run.Hold(Keys.Q);
+            run.Step(3);
+            run.Release(Keys.Q);
+            m.OccludersAndEnemies[0].Generate(300, GameRun.Get<Texture2D>(m, "ENMY1L"));
+            m.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, m);
+            m.EnemyBulletsBlue[0].Fire(200, 100, 300, 300);
+            m.GenerateWorldKey(0, 1);
+            m.TempWorldKey[0] = true;
+            m.GenerateBoss(1);
+            m.GenerateMiniBosses(1);
+        }
+
+        static void AssertCleanField(GameManager m)
+        {
+            Assert.DoesNotContain(m.OccludersAndEnemies, e => e.IsActive);
+            Assert.DoesNotContain(m.EnemyBulletsPink, b => b.IsActive);
+            Assert.DoesNotContain(m.EnemyBulletsBlue, b => b.IsActive);
+            Assert.DoesNotContain(m.player[1].Bullets, b => b.IsActive);
+            Assert.DoesNotContain(m.ItemKeys, k => k.IsActive);
+            Assert.False(m.WorldBoss.IsActive || m.WorldBoss.IsDead || m.miniboss.IsActive);
+            Assert.Equal(0f, GameRun.Get<float>(m, "PowerUpSpawnCounter"));
+        }
+
+        [Fact]
+        public void RetryOnGameOverStartsANewGameOnACleanField()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                GameManager m = run.Manager;
+                Mess(run);
+                m.player[1].Score = 1234;
+                m.player[1].Lives = 1;
+                m.player[1].IsDead = true;
+                run.Step(1);
+                Assert.Equal("Game Over", run.State);
+                GameRun.Set(m, "PowerUpSpawnCounter", 3f);
+                run.Step(5, draw: true);
+                run.Step(120);
+                Assert.Contains(m.OccludersAndEnemies, e => e.IsActive);
+                Tap(run, Keys.Q);
+                Assert.Equal("In Game Mode", run.State);
+                AssertCleanField(m);
+                Assert.DoesNotContain(m.TempWorldKey, k => k);
+                Assert.Equal(0, m.Score + m.player[1].Score);
+                Assert.True(m.player[1].IsActive && !m.player[1].IsDead);
+                Assert.Equal(5, m.player[1].Lives);
+                run.Step(60);
+                Assert.Equal("In Game Mode", run.State);
+            }
+        }
+
+        [Fact]
+        public void GameOverEscReturnsToTheStageSelectOnlyAfterTwoSeconds()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                run.Manager.player[1].IsDead = true;
+                run.Step(60);
+                Tap(run, Keys.Escape);
+                Assert.Equal("Game Over", run.State);
+                run.Step(70);
+                Tap(run, Keys.Escape);
+                Assert.Equal("Arcade Game Menu", run.State);
+            }
+        }
+
+        [Fact]
+        public void NextWorldFromStageClearKeepsTheRunAndLeavesNoBoss()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                Microsoft.Xna.Framework.GamerServices.Guide.SimulateTrialMode(false);
+                GameManager m = run.Manager;
+                Mess(run);
+                m.player[1].Score = 5000;
+                m.player[1].Lives = 3;
+                m.WorldBoss.IsDead = true;
+                run.Step(1);
+                Assert.Equal("Stage Clear", run.State);
+                GameRun.Set(m, "PowerUpSpawnCounter", 3f);
+                Assert.Equal(5000, m.Score);
+                run.Step(5, draw: true);
+                run.Step(120);
+                Tap(run, Keys.Q);
+                Assert.Equal("In Game Mode", run.State);
+                Assert.Equal(2, m.World);
+                AssertCleanField(m);
+                Assert.Equal(5000, m.Score);
+                Assert.Equal(5000, m.player[1].Score);
+                Assert.Equal(3, m.player[1].Lives);
+                Assert.True(m.player[1].IsActive);
+                run.Step(60);
+                Assert.Equal("In Game Mode", run.State);
+            }
+        }
+
+        [Fact]
+        public void TouchingTheBossDamagesTheBossAndTheShipNotTheMiniBoss()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                GameManager m = run.Manager;
+                m.GenerateBoss(1);
+                m.GenerateMiniBosses(1);
+                foreach (int level in new[] { 1, 2 })
+                {
+                    m.DifficultyLevel = level;
+                    Rectangle box = m.WorldBoss.CollisionBox;
+                    m.player[1].X = box.Center.X;
+                    m.player[1].Y = box.Center.Y;
+                    int boss = m.WorldBoss.Life, mini = m.miniboss.Life;
+                    float life = m.player[1].Life;
+                    m.CheckPlayerHits(1);
+                    Assert.Equal(boss - (level == 1 ? 5 : 1), m.WorldBoss.Life);
+                    Assert.Equal(mini, m.miniboss.Life);
+                    Assert.Equal(life - (level == 1 ? 1 : 4), m.player[1].Life);
+                }
+            }
+        }
+
+        [Fact]
+        public void PinkBulletsAreRemovedWhileTheMiniBossDiesAndNotAfter()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                GameManager m = run.Manager;
+                m.GenerateMiniBosses(1);
+                m.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, m);
+                run.Step(1);
+                Assert.True(m.EnemyBulletsPink[0].IsActive);
+                m.DestroyMiniBoss();
+                run.Step(1);
+                Assert.False(m.EnemyBulletsPink[0].IsActive);
+                run.Step(60);
+                m.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, m);
+                run.Step(1);
+                Assert.True(m.EnemyBulletsPink[0].IsActive);
+            }
+        }
+
+        [Fact]
+        public void AlphaMoveBloodyBouncesBetween0And255()
+        {
+            using (GameRun run = new GameRun())
+            {
+                List<int> seen = new List<int>();
+                for (int i = 0; i < 600; i++)
+                {
+                    run.Manager.UpdateAlphaBloody();
+                    seen.Add(GameRun.Get<int>(run.Manager, "AlphaMoveBloody"));
+                }
+                Assert.Equal(0, seen.Min());
+                Assert.Equal(255, seen.Max());
+            }
+        }
+
+        [Fact]
+        public void PauseMenuResumesOrQuitsToTheStageSelect()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                run.Step(40);
+                Tap(run, Keys.Escape);
+                Assert.Equal("Pause", run.State);
+                run.Step(20);
+                Tap(run, Keys.Space);
+                Assert.Equal("In Game Mode", run.State);
+                run.Step(40);
+                Tap(run, Keys.Escape);
+                run.Step(20);
+                run.Press(Keys.Up, 10);
+                run.Press(Keys.Space, 10);
+                Assert.Equal("Arcade Game Menu", run.State);
+            }
+        }
+
+        [Fact]
+        public void EnterSkipsTheOpeningRadioOnlyWhileItRuns()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                GameManager m = run.Manager;
+                run.Step(20);
+                Assert.True(m.EnemyTimer < 0);
+                int step = m.EnemyTimerUnit * m.EnemyTimerCoeff;
+                Tap(run, Keys.Enter);
+                Assert.Equal(step, m.EnemyTimer);
+                run.Step(40);
+                int timer = m.EnemyTimer;
+                Tap(run, Keys.Enter);
+                Assert.Equal(timer + step, m.EnemyTimer);
+            }
+        }
+
+        [Fact]
+        public void CKeyGivesTheShipAnotherFreeColour()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                GameManager m = run.Manager;
+                run.Step(20);
+                int old = m.player[1].ChosenColorNbr;
+                Tap(run, Keys.C);
+                Assert.NotEqual(old, m.player[1].ChosenColorNbr);
+                Assert.True(m.UsedPlayerColor[m.player[1].ChosenColorNbr]);
+                Assert.Equal(4, m.player.Skip(1).Select(p => p.ChosenColorNbr).Distinct().Count());
+            }
+        }
+    }
+}
