@@ -1,0 +1,113 @@
+using System.Linq;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Overdriven.Tests
+{
+    /// <summary>The ends of a stage (trial, world 7, challenge) and the pickups and prompts on the way.</summary>
+    public class StageEndTests
+    {
+        // Kills world w's boss and moves on from Stage Clear with Q, as a player does.
+        static void ClearStage(GameRun run, GameManager gm)
+        {
+            gm.WorldBoss.IsDead = true;
+            run.Step(1);
+            Assert.Equal("Stage Clear", run.State);
+            run.Step(3, draw: true);
+            run.Step(127);
+            run.Hold(Keys.Q);
+            run.Step(1);
+            run.Release(Keys.Q);
+        }
+
+        [Fact]
+        public void TheTrialsStageClearLeadsToTheDemoBuyScreenWhichABuyLeaves()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 1, false);
+                ClearStage(run, gm);
+                Assert.Equal("Demo Buy Screen", run.State);
+                run.Step(3, draw: true);
+                gm.GenerateBoss(1);
+                run.Press(Keys.Space, 10);
+                Assert.False(gm.WorldBoss.IsActive);
+                Assert.Equal("Demo Buy Screen", run.State);
+                Guide.SimulateTrialMode(false);
+                run.Step(2);
+                Assert.Equal("Main Menu", run.State);
+            }
+        }
+
+        [Fact]
+        public void ClearingWorldSevenEndsTheGameAndAChallengeGoesBackToTheChallenges()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Guide.SimulateTrialMode(false);
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 7, false);
+                ClearStage(run, gm);
+                Assert.True(run.Saves.Achievements[1]);
+                Assert.Equal("End Game", run.State);
+                SoundManager sound = GameRun.Get<SoundManager>(gm, "soundManager");
+                Assert.Same(sound.MainThemeEnd, sound.BackgroundMusic);
+                run.Step(3, draw: true);
+                run.Press(Keys.Space, 10);
+                Assert.Equal("Main Menu", run.State);
+
+                gm = WorldTests.Start(run, 3, true);
+                ClearStage(run, gm);
+                Assert.True(run.Saves.Challenges[3]);
+                Assert.Equal("Challenges", run.State);
+            }
+        }
+
+        [Fact]
+        public void WorldTwosThunderPromptAnsweredWithDSendsTheEnemiesAway()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 2, false);
+                gm.EnemyTimer = 128 * 100 - 4;
+                run.Step(2);
+                QuickTimeEvent qte = GameRun.Get<QuickTimeEvent>(gm, "QTE");
+                Assert.True(qte.IsActive);
+                Assert.Equal("Y", qte.ButtonName);
+                Assert.True(run.StepUntil(() => gm.OccludersAndEnemies.Any(o => o.IsActive && o.IsEnemy && !o.IsOccluder), 600));
+                run.Step(3, draw: true);
+                run.Hold(Keys.D);
+                run.Step(1);
+                run.Release(Keys.D);
+                Assert.False(qte.IsActive);
+                Assert.All(gm.OccludersAndEnemies.Where(o => o.IsActive && o.IsEnemy && !o.IsOccluder), o => Assert.Equal(22, o.Trajectoire));
+            }
+        }
+
+        [Fact]
+        public void AMiniBossHoldsTheScriptAndTheSecretCowIsKeptWhenFlownInto()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 2, false);
+                run.Step(10);
+                gm.GenerateMiniBosses(2);
+                int timer = gm.EnemyTimer;
+                run.Step(3, draw: true);
+                run.Step(57);
+                Assert.Equal(timer, gm.EnemyTimer);
+                gm.miniboss.Reset();
+                run.Step(1);
+                Assert.True(gm.EnemyTimer > timer);
+
+                Player p = gm.player[1];
+                GameRun.Get<SecretCow>(gm, "secretCow").Activate(p.X, p.Y);
+                Assert.True(run.StepUntil(() => run.Saves.WorldCows[2], 60));
+            }
+        }
+    }
+}
