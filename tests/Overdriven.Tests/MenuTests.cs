@@ -11,13 +11,6 @@ namespace Overdriven.Tests
 {
     public class MenuTests
     {
-        /// <summary>One accepted press a key: held 10 frames, under the menus' 0.25 s repeat.</summary>
-        static void Tap(GameRun run, params Keys[] keys)
-        {
-            foreach (Keys key in keys)
-                run.Press(key, 10);
-        }
-
         /// <summary>Plays of the effect so far: GameRun steps Update alone, so MonoGame's pool never drops them.</summary>
         static int Plays(SoundEffect effect)
         {
@@ -38,13 +31,13 @@ namespace Overdriven.Tests
                 run.ToMainMenu();
                 Assert.Equal(new[] { "Story", "Challenges", "SoundTracks", "Local Highscores", "Options", "Awards", "Exit" },
                     Enumerable.Range(1, 7).Select(i => Line(run, i)));
-                Tap(run, Keys.Escape);
+                run.Tap(Keys.Escape);
                 Assert.Equal("Main Title", run.State);
                 run.Step(1200);
                 Assert.Equal("Main Title", run.State);
                 Assert.True(run.StepUntil(() => run.State == "DemoVideo", 60));
                 run.Step(3, draw: true);
-                Tap(run, Keys.Space);
+                run.Tap(Keys.Space);
                 Assert.Equal("Main Title", run.State);
             }
         }
@@ -56,26 +49,26 @@ namespace Overdriven.Tests
             {
                 run.ToMainMenu();
                 run.Saves.StageIsUnlocked[2] = true;
-                Tap(run, Keys.Space);
+                run.Tap(Keys.Space);
                 Assert.Equal("Arcade Game Menu", run.State);
                 foreach (int level in new[] { 2, 4, 1 })
                 {
-                    Tap(run, Keys.X);
+                    run.Tap(Keys.X);
                     Assert.Equal(level, run.Manager.DifficultyLevel);
                 }
                 SoundEffect no = Sounds(run).NoSound;
                 int noes = Plays(no);
-                Tap(run, Keys.Down, Keys.Space);
+                run.Tap(Keys.Down, Keys.Space);
                 Assert.Equal("???", Line(run, 2));
                 Assert.Equal("Arcade Game Menu", run.State);
                 Assert.Equal(noes + 1, Plays(no));
 
                 Guide.SimulateTrialMode(false);
-                Tap(run, Keys.Down, Keys.Space);
+                run.Tap(Keys.Down, Keys.Space);
                 Assert.Equal("???", Line(run, 3));
                 Assert.Equal("Arcade Game Menu", run.State);
                 Assert.Equal(noes + 2, Plays(no));
-                Tap(run, Keys.Up, Keys.Space);
+                run.Tap(Keys.Up, Keys.Space);
                 Assert.Equal("In Game Mode", run.State);
                 Assert.Equal(2, run.Manager.World);
                 Assert.False(run.Manager.IsChallengeMode);
@@ -89,7 +82,7 @@ namespace Overdriven.Tests
             {
                 run.ToMainMenu();
                 run.Saves.StageIsUnlocked[3] = true;
-                Tap(run, Keys.Down, Keys.Space, Keys.Down);
+                run.Tap(Keys.Down, Keys.Space, Keys.Down);
                 Assert.Equal("Challenges", run.State);
                 run.Hold(Keys.Space);
                 Assert.True(run.StepUntil(() => run.State == "In Game Mode", 20));
@@ -110,15 +103,15 @@ namespace Overdriven.Tests
                 run.ToMainMenu();
                 SoundEffect no = Sounds(run).NoSound;
                 int noes = Plays(no);
-                Tap(run, Keys.Down, Keys.Down, Keys.Space, Keys.Down, Keys.Down, Keys.Down, Keys.Space);
+                run.Tap(Keys.Down, Keys.Down, Keys.Space, Keys.Down, Keys.Down, Keys.Down, Keys.Space);
                 Assert.Equal(6, run.Menu.Choice);
                 Assert.Equal("Main Menu", run.State);
                 Assert.Equal(noes + 2, Plays(no));
 
                 Guide.SimulateTrialMode(false);
-                Tap(run, Keys.Up, Keys.Up, Keys.Up, Keys.Space);
+                run.Tap(Keys.Up, Keys.Up, Keys.Up, Keys.Space);
                 Assert.Equal("SoundTracks Menu", run.State);
-                Tap(run, Keys.Right, Keys.Space);
+                run.Tap(Keys.Right, Keys.Space);
                 Assert.Same(Sounds(run).TheSpaceStation, MediaPlayer.Queue.ActiveSong);
                 Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
@@ -130,12 +123,12 @@ namespace Overdriven.Tests
             using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
-                Tap(run, Keys.Down, Keys.Down, Keys.Down, Keys.Space);
+                run.Tap(Keys.Down, Keys.Down, Keys.Down, Keys.Space);
                 Assert.Equal("Local Highscores", run.State);
                 run.Step(3, draw: true);
                 Assert.Equal("Tom", run.Saves.WorldScores.BestPlayers[1]);
                 Assert.Equal(350000, run.Saves.WorldScores.BestScores[8]);
-                Tap(run, Keys.Escape);
+                run.Tap(Keys.Escape);
                 Assert.Equal("Main Menu", run.State);
             }
         }
@@ -146,13 +139,13 @@ namespace Overdriven.Tests
             using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
-                Tap(run, Keys.Up, Keys.Up, Keys.Up, Keys.Space, Keys.Down, Keys.Down, Keys.Space);
+                run.Tap(Keys.Up, Keys.Up, Keys.Up, Keys.Space, Keys.Down, Keys.Down, Keys.Space);
                 Assert.False(run.Manager.EnableMusic);
                 Assert.Equal(0f, MediaPlayer.Volume);
-                Tap(run, Keys.Up, Keys.Space);
+                run.Tap(Keys.Up, Keys.Space);
                 Assert.True(run.Manager.EnableInterlace);
                 run.Step(3, draw: true);
-                Tap(run, Keys.Up, Keys.Space);
+                run.Tap(Keys.Up, Keys.Space);
                 Assert.False(run.Manager.EnableInterlace);
                 Assert.True(run.Manager.EnableMusic);
                 Assert.Equal(Sounds(run).MaxVolume, MediaPlayer.Volume);
@@ -165,7 +158,7 @@ namespace Overdriven.Tests
             using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
-                Tap(run, Keys.Up, Keys.Space);
+                run.Tap(Keys.Up, Keys.Space);
                 Assert.True(GameRun.Get<bool>(run.Game, "_shouldExit"));
             }
         }

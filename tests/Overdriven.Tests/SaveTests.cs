@@ -8,20 +8,13 @@ namespace Overdriven.Tests
 {
     public class SaveTests
     {
-        /// <summary>One accepted press a key: held 10 frames, under the menus' 0.25 s repeat.</summary>
-        static void Tap(GameRun run, params Keys[] keys)
-        {
-            foreach (Keys key in keys)
-                run.Press(key, 10);
-        }
-
         [Fact]
         public void AGameLostWithANewHighScoreLeavesItInTheSaveFile()
         {
             using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
-                Tap(run, Keys.Space, Keys.Space);
+                run.Tap(Keys.Space, Keys.Space);
                 Assert.Equal("In Game Mode", run.State);
                 Player ship = run.Manager.player[1];
                 ship.Score = 8000000;
@@ -46,11 +39,11 @@ namespace Overdriven.Tests
                 run.Manager.DifficultyLevel = 4;
                 run.Saves.StageIsUnlocked[3] = true;
                 run.Saves.WorldScores.BestScores[2] = 6500000;
-                Tap(run, Keys.Up, Keys.Up, Keys.Up, Keys.Space);
+                run.Tap(Keys.Up, Keys.Up, Keys.Up, Keys.Space);
                 Assert.Equal("Options", run.State);
-                Tap(run, Keys.Down, Keys.Space);
+                run.Tap(Keys.Down, Keys.Space);
                 Assert.True(run.Manager.EnableInterlace);
-                Tap(run, Keys.Escape);
+                run.Tap(Keys.Escape);
                 Assert.Equal("Main Menu", run.State);
                 saved = File.ReadAllLines(run.SaveFile);
                 Assert.Equal(new[] { "4", "True" }, saved.Skip(3).Take(2));
@@ -60,12 +53,12 @@ namespace Overdriven.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(run.SaveFile));
                 File.WriteAllLines(run.SaveFile, saved);
                 run.ToMainMenu();
-                Tap(run, Keys.Space);
+                run.Tap(Keys.Space);
                 Assert.False(run.Saves.LoadedOnce);
                 Assert.Equal(1, run.Manager.DifficultyLevel);
 
                 Guide.SimulateTrialMode(false);
-                Tap(run, Keys.Escape, Keys.Space);
+                run.Tap(Keys.Escape, Keys.Space);
                 Assert.Equal("Arcade Game Menu", run.State);
                 Assert.True(run.Saves.LoadedOnce);
                 Assert.Equal(4, run.Manager.DifficultyLevel);
@@ -85,7 +78,7 @@ namespace Overdriven.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(run.SaveFile));
                 File.WriteAllLines(run.SaveFile, new[] { "0", "False", "0", "2", "True" });   // cut after interlace
                 run.ToMainMenu();
-                Tap(run, Keys.Space);
+                run.Tap(Keys.Space);
                 Assert.Equal("Arcade Game Menu", run.State);
                 Assert.False(run.Saves.LoadedOnce);
                 Assert.Equal(2, run.Manager.DifficultyLevel);
@@ -97,7 +90,7 @@ namespace Overdriven.Tests
                 corrupt[0] = corrupt[2] = corrupt[3] = "1";
                 corrupt[47] = "lots";
                 File.WriteAllLines(run.SaveFile, corrupt);
-                Tap(run, Keys.Escape, Keys.Space);
+                run.Tap(Keys.Escape, Keys.Space);
                 Assert.Equal("Arcade Game Menu", run.State);
                 Assert.False(run.Saves.LoadedOnce);
                 Assert.Equal(1, run.Manager.DifficultyLevel);
