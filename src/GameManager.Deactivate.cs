@@ -31,11 +31,11 @@ namespace Overdriven
         }
 
         /// <summary>
-        /// While RemovePinkBulletsTimer runs after a mini-boss dies, its pink bullets are removed.
+        /// While RemovePinkBulletsTimer runs after a mini-boss dies, its fuchsia bullets are removed.
         /// </summary>
         public void DeactiveMiniBossBullets(int i)
         {
-            if (RemovePinkBulletsTimer > 0 && EnemyBulletsPink[i].IsActive)
+            if (RemovePinkBulletsTimer > 0 && EnemyBulletsPink[i].IsActive && EnemyBulletsPink[i].IsFuschia)
                 RemoveEnemyBulletPink(i);
         }
 

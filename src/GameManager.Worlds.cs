@@ -116,6 +116,9 @@ namespace Overdriven
                     Waves(row, 4, 224, Dark_Block, ENMY14R, ENMY14L, ENMY15R, ENMY15L, ENMY16R, ENMY16L, ENMY18R2, ENMY18L2,
                         ENMY19R, ENMY19L, ENMY20R, ENMY20L, Destructible_D, Destructible_H);
                 WorldKeys(row, 26, 36);
+                // The gate: two rows of walls that slide only once the "Shoot Here" button is shot on.
+                if (row == 40) gpeButton[0].Generate(576);
+                if (row == 40 || row == 41) GenerateWorldLine(null, null, null, null, null, Block_I, null, null, Block_J, null, null, null, null, null);
                 // The asteroid field, rows 84 to 160; challenge 4 starts at 10750 + 2 and is decided at 20480.
                 if (row == 84)
                 {

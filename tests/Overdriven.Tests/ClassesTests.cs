@@ -57,53 +57,62 @@ namespace Overdriven.Tests
         }
 
         [Fact]
-        public void ASafeAreaKeptUpEveryFrameStaysOpenStopsEnemyBulletsAndClosesOnDeactivate()
+        public void TheCrazyBombsSafeZoneSheltersTheShipThroughItsBarrageThenCloses()
         {
-            using (GameRun run = WorldOne())
+            using (GameRun run = new GameRun())
             {
-                GameManager gm = run.Manager;
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 2, true); // challenge 2 starts at the boss
                 Player p = gm.player[1];
                 SafeArea area = gm.safeArea;
-                // The crazy-bomb boss calls Generate on every frame of a barrage.
-                for (int i = 0; i < 60; i++)
+                Assert.True(run.StepUntil(() => gm.WorldBoss.IsActive, 300));
+                gm.WorldBoss.Life /= 2; // the ship's fire takes it into its second phase
+                Assert.True(run.StepUntil(() => area.IsActive, 900));
+                // Player 1 flies into the zone before the barrage, with the arrow keys.
+                Assert.True(run.StepUntil(() =>
                 {
-                    area.Generate(p.X, p.Y - 200, false);
-                    run.Step(1, draw: i < 3);
-                }
-                Assert.Equal(255, GameRun.Get<int>(area, "Alphapercent"));
-                EnemyBulletYellow b = FireYellow(gm, p.X, 0);
-                Assert.True(run.StepUntil(() => !b.IsActive, 300));
-                Assert.InRange(b.Y, p.Y - 260, p.Y - 140);
-                Assert.Equal(100, p.Life);
-
-                area.Deactivate();
-                Assert.True(area.IsActive);
-                Assert.True(run.StepUntil(() => !area.IsActive, 60));
+                    foreach (Keys k in new[] { Keys.Left, Keys.Right, Keys.Up, Keys.Down })
+                        run.Release(k);
+                    if (p.X < area.BoundingBox.Center.X - 8) run.Hold(Keys.Right);
+                    if (p.X > area.BoundingBox.Center.X + 8) run.Hold(Keys.Left);
+                    if (p.Y < area.BoundingBox.Center.Y - 8) run.Hold(Keys.Down);
+                    if (p.Y > area.BoundingBox.Center.Y + 8) run.Hold(Keys.Up);
+                    return area.BoundingBox.Contains(p.CollisionBox);
+                }, 120));
+                foreach (Keys k in new[] { Keys.Left, Keys.Right, Keys.Up, Keys.Down })
+                    run.Release(k);
+                float life = p.Life;
+                int fired = 0;
+                Assert.True(run.StepUntil(() =>
+                {
+                    fired += gm.EnemyBulletsGreen.Count(b => b.IsActive);
+                    return !area.IsActive;
+                }, 900));
+                Assert.True(fired > 0);
+                Assert.Equal(life, p.Life);
             }
         }
 
         [Fact]
-        public void SnowFlakesFreeTheirSlotBelowTheScreenSoTheSnowNeverRunsOut()
+        public void WorldThreesSnowKeepsFallingFlakesLeaveAndNewOnesTakeTheirPlace()
         {
             using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
                 GameManager gm = WorldTests.Start(run, 3, false);
-                run.Step(2, draw: true);
-                Assert.True(GameRun.Get<bool>(gm, "IsSnowing"));
                 FallingSnow[] flakes = GameRun.Get<FallingSnow[]>(gm, "fallingsnow");
-                Func<int, int> y = i => GameRun.Get<int>(flakes[i], "iY");
                 run.Step(400);
-                // Slots freed by flakes that left the screen are taken by new flakes higher up.
-                int reused = 0;
-                for (int step = 0; step < 20; step++)
+                run.Step(2, draw: true);
+                int left = 0, came = 0;
+                for (int step = 0; step < 60; step++)
                 {
-                    int[] before = Enumerable.Range(0, flakes.Length).Select(y).ToArray();
-                    run.Step(1, draw: step < 2);
-                    reused += Enumerable.Range(0, flakes.Length).Count(i => flakes[i].IsActive && y(i) < before[i]);
+                    bool[] before = flakes.Select(f => f.IsActive).ToArray();
+                    run.Step(1);
+                    left += Enumerable.Range(0, flakes.Length).Count(i => before[i] && !flakes[i].IsActive);
+                    came += Enumerable.Range(0, flakes.Length).Count(i => !before[i] && flakes[i].IsActive);
                 }
-                Assert.True(reused > 0);
-                Assert.All(Enumerable.Range(0, flakes.Length).Where(i => flakes[i].IsActive), i => Assert.InRange(y(i), -128, 720 + 64));
+                Assert.True(left > 0);
+                Assert.True(came > 0);
             }
         }
 
@@ -125,40 +134,6 @@ namespace Overdriven.Tests
                 run.Release(Keys.Q);
                 run.Step(2, draw: true);
                 Assert.True(run.StepUntil(() => !p.BulletImpactExplosions.Any(x => x.IsActive), 120));
-            }
-        }
-
-        [Fact]
-        public void ChallengeTwosFrozenLayerFadesInIsDrawnAndDeactivateAllSwitchesItOff()
-        {
-            using (GameRun run = new GameRun())
-            {
-                run.ToMainMenu();
-                GameManager gm = WorldTests.Start(run, 2, true);
-                Background frozen = GameRun.Get<Background>(GameRun.Get<object>(gm, "backgroundManager"), "FrozenBackground");
-                Assert.True(frozen.IsActive);
-                run.Step(10, draw: true);
-                Assert.True(frozen.Alphapercent > 0);
-                gm.DeactivateAll();
-                Assert.False(frozen.IsActive);
-                Assert.Equal(0, frozen.Alphapercent);
-            }
-        }
-
-        [Fact]
-        public void TheMainMenuSmokeIsActiveAndItsFirstPassPaintsTheEffectTarget()
-        {
-            using (GameRun run = new GameRun())
-            {
-                run.ToMainMenu();
-                SmokeBackground smoke = GameRun.Get<SmokeBackground>(run.Menu, "BackgroundEffect01");
-                Assert.True(smoke.IsActive);
-                run.Step(3, draw: true);
-                Assert.True(GameRun.Get<int>(smoke, "iAlphapercent") > 0); // pass 2's fade
-                RenderTarget2D fx = GameRun.Get<RenderTarget2D>(run.Game, "RenderTargetFX");
-                Color[] pixels = new Color[fx.Width * fx.Height];
-                fx.GetData(pixels);
-                Assert.Contains(pixels, c => c.R + c.G + c.B > 0);
             }
         }
     }

@@ -156,21 +156,23 @@ namespace Overdriven.Tests
         }
 
         [Fact]
-        public void PinkBulletsAreRemovedWhileTheMiniBossDiesAndNotAfter()
+        public void TheMiniBossesBulletsAreRemovedWhileItDiesAndNotOtherPinkOnesNorLaterOnes()
         {
             using (GameRun run = new GameRun())
             {
                 StartGame(run);
                 GameManager m = run.Manager;
                 m.GenerateMiniBosses(1);
-                m.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, m);
+                m.FireEnemyBulletPinkNormal(200, 100, 1f); // as the mini-boss fires
+                m.EnemyBulletsPink[1].Fire(300, 100, 1f, false, false, m); // as an ordinary enemy fires
                 run.Step(1);
                 Assert.True(m.EnemyBulletsPink[0].IsActive);
                 m.DestroyMiniBoss();
                 run.Step(1);
                 Assert.False(m.EnemyBulletsPink[0].IsActive);
+                Assert.True(m.EnemyBulletsPink[1].IsActive);
                 run.Step(60);
-                m.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, m);
+                m.FireEnemyBulletPinkNormal(200, 100, 1f);
                 run.Step(1);
                 Assert.True(m.EnemyBulletsPink[0].IsActive);
             }

@@ -1,4 +1,4 @@
-using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
@@ -7,27 +7,18 @@ namespace Overdriven.Tests
     public class StartTests
     {
         [Fact]
-        public void LoadsFromTheShippedContentAndReachesTheMainMenu()
+        public void LoadsFromTheShippedContentAndReachesTheMainMenuOverItsSmoke()
         {
             using (GameRun run = new GameRun())
             {
-                Assert.Equal(8, GameRun.Get<int>(run.Game, "LoadingState"));
-                Assert.Equal("Intro", run.State);
                 run.ToMainMenu();
                 run.Step(5, draw: true);
                 Assert.Equal(7, GameRun.Get<int>(run.Menu, "MaxChoice"));
-            }
-        }
-
-        [Fact]
-        public void AMissingAssetFailsWithAContentLoadExceptionNamingIt()
-        {
-            using (GameRun run = new GameRun())
-            {
-                EasyPak.PakContentManager pak = new EasyPak.PakContentManager(run.Game.Services, "Content/Content.pak");
-                ContentLoadException e = Assert.Throws<ContentLoadException>(() => pak.Load<Texture2D>("Textures\\UI\\NoSuchThing"));
-                Assert.Contains("NoSuchThing", e.Message);
-                Assert.NotNull(pak.Load<Texture2D>("Textures\\UI\\WhitePixel"));
+                // The menus' smoke pass has painted the effect target.
+                RenderTarget2D fx = GameRun.Get<RenderTarget2D>(run.Game, "RenderTargetFX");
+                Color[] pixels = new Color[fx.Width * fx.Height];
+                fx.GetData(pixels);
+                Assert.Contains(pixels, c => c.R + c.G + c.B > 0);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework.Input;
@@ -120,6 +121,44 @@ namespace Overdriven.Tests
                     Assert.Equal(w <= 7 ? Enumerable.Range(5 * w - 4, 5) : new int[0], keys);
                     Assert.Equal(w == 6, gm.player[0].IsActive);
                 }
+            }
+        }
+
+        [Fact]
+        public void WorldFoursGateStandsStillUntilItsButtonIsShotOn()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                GameManager gm = Start(run, 4, false);
+                Player p = gm.player[1];
+                GPEButton button = GameRun.Get<GPEButton[]>(gm, "gpeButton")[0];
+                gm.EnemyTimer = 128 * 38; // past the intro and the first waves
+                Assert.True(run.StepUntil(() => button.IsActive, 200));
+                // Two rows of walls, sliding right (60) and left (61), arrive with it.
+                Func<OccludersAndEnemiesGenerator[]> gate = () => gm.OccludersAndEnemies.Where(o => o.IsActive && (o.Type == 60 || o.Type == 61)).ToArray();
+                Assert.True(run.StepUntil(() => gate().Length == 4, 200));
+                OccludersAndEnemiesGenerator[] walls = gate();
+                Assert.Equal(2, walls.Count(o => o.Type == 60));
+                int[] x = walls.Select(o => o.X).ToArray();
+                run.Step(30);
+                Assert.Equal(x, walls.Select(o => o.X));
+                Assert.False(button.IsOn);
+
+                // Player 1 flies under the button and fires into it.
+                run.Hold(Keys.Q);
+                Assert.True(run.StepUntil(() =>
+                {
+                    run.Release(Keys.Left);
+                    run.Release(Keys.Right);
+                    if (button.MovingX < p.X - 8) run.Hold(Keys.Left);
+                    if (button.MovingX > p.X + 8) run.Hold(Keys.Right);
+                    return button.IsOn;
+                }, 600));
+                run.Release(Keys.Q);
+                x = walls.Select(o => o.X).ToArray();
+                run.Step(10, draw: true);
+                Assert.NotEqual(x, walls.Select(o => o.X));
             }
         }
 

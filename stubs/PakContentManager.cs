@@ -1,3 +1,6 @@
+// Stand-in for the EasyPak library (EasyPak.PakContentManager), which can't be had and which
+// Overdriven.cs loads all its content through.
+
 using System;
 using System.IO;
 using System.IO.Compression;
