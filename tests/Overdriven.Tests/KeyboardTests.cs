@@ -1,4 +1,6 @@
 using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -26,6 +28,10 @@ namespace Overdriven.Tests
                 AssertPlayerOneIsTheKeyboard(m);
                 Assert.True(run.StepUntil(() => run.State == "Main Title", 3000));
                 run.Step(5, draw: true);
+                // For the keyboard player the title draws the Space key (96x32 outline centred at 604,504): its top edge is lit.
+                Color[] keyTop = new Color[88];
+                GameRun.Get<RenderTarget2D>(run.Game, "RenderTarget01").GetData(0, new Rectangle(560, 488, 88, 1), keyTop, 0, 88);
+                Assert.All(keyTop, c => Assert.True(c.R > 150, "no Space key drawn on the title"));
                 run.Press(Keys.Space, 10);
                 Assert.Equal("Main Menu", run.State);
             }
@@ -65,6 +71,28 @@ namespace Overdriven.Tests
                 run.Step(2);
                 run.Release(Keys.Escape);
                 Assert.Equal("Pause", run.State);
+            }
+        }
+
+        [Fact]
+        public void DisconnectPlayerOnThePauseMenuDropsTheKeyboardPlayerAndWithNoShipLeftReturnsToTheStageSelect()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                run.Tap(Keys.Space, Keys.Space);
+                Assert.Equal("In Game Mode", run.State);
+                run.Step(40);
+                run.Hold(Keys.Escape);
+                run.Step(2);
+                run.Release(Keys.Escape);
+                Assert.Equal("Pause", run.State);
+                run.Step(20);
+                run.Tap(Keys.Down, Keys.Down);
+                Assert.Equal("Disconnect Player", GameRun.Get<MenuLines[]>(run.Menu, "Lines")[run.Menu.Choice].Str);
+                run.Tap(Keys.Space);
+                Assert.False(run.Manager.player[1].IsActive);
+                Assert.Equal("Arcade Game Menu", run.State);
             }
         }
 

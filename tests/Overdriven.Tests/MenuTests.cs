@@ -1,8 +1,10 @@
 using System.Collections;
 using System.Linq;
 using System.Reflection;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
@@ -90,8 +92,18 @@ namespace Overdriven.Tests
                 Assert.True(run.Manager.IsChallengeMode);
                 Assert.Equal(2, run.Manager.World);
                 Assert.Equal(40574, run.Manager.EnemyTimer);
-                object frozen = GameRun.Get<object>(GameRun.Get<object>(run.Manager, "backgroundManager"), "FrozenBackground");
-                Assert.True(GameRun.Get<bool>(frozen, "IsActive"));
+                // Challenge 2's frozen layer is on, fades in as it is drawn and goes when the lost run is left.
+                Background frozen = GameRun.Get<Background>(GameRun.Get<object>(run.Manager, "backgroundManager"), "FrozenBackground");
+                Assert.True(frozen.IsActive);
+                run.Step(10, draw: true);
+                Assert.True(frozen.Alphapercent > 0);
+                run.Manager.player[1].IsDead = true;
+                Assert.True(run.StepUntil(() => run.State == "Game Over", 10));
+                run.Step(130);
+                run.Tap(Keys.Escape);
+                Assert.Equal("Challenges", run.State);
+                Assert.False(frozen.IsActive);
+                Assert.Equal(0, frozen.Alphapercent);
             }
         }
 
@@ -118,16 +130,24 @@ namespace Overdriven.Tests
         }
 
         [Fact]
-        public void LocalHighscoresShowsTheDefaultTable()
+        public void LocalHighscoresShowsTheScoreOfAGameJustLost()
         {
             using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
+                run.Tap(Keys.Space, Keys.Space);
+                run.Manager.player[1].Score = 8000000;
+                run.Manager.player[1].IsDead = true;
+                Assert.True(run.StepUntil(() => run.State == "Game Over", 10));
+                run.Step(130);  // Game Over takes Esc after 2 s: to the stage select, then the Main Menu
+                run.Tap(Keys.Escape, Keys.Escape);
+                Assert.Equal("Main Menu", run.State);
                 run.Tap(Keys.Down, Keys.Down, Keys.Down, Keys.Space);
                 Assert.Equal("Local Highscores", run.State);
                 run.Step(3, draw: true);
-                Assert.Equal("Tom", run.Saves.WorldScores.BestPlayers[1]);
-                Assert.Equal(350000, run.Saves.WorldScores.BestScores[8]);
+                // The rows the screen draws: BestScores and BestPlayers from index 1.
+                Assert.Equal(new[] { 8000000, 7000000 }, run.Saves.WorldScores.BestScores.Skip(1).Take(2));
+                Assert.Equal(new[] { "Player 1", "Tom" }, run.Saves.WorldScores.BestPlayers.Skip(1).Take(2));
                 run.Tap(Keys.Escape);
                 Assert.Equal("Main Menu", run.State);
             }
@@ -149,6 +169,101 @@ namespace Overdriven.Tests
                 Assert.False(run.Manager.EnableInterlace);
                 Assert.True(run.Manager.EnableMusic);
                 Assert.Equal(Sounds(run).MaxVolume, MediaPlayer.Volume);
+            }
+        }
+
+        [Fact]
+        public void OptionsControllersListsPlayerOneAsTheKeyboardAndFullScreenFlipsTheWindowMode()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                run.Tap(Keys.Up, Keys.Up, Keys.Up, Keys.Space, Keys.Up, Keys.Up, Keys.Up, Keys.Space);
+                Assert.Equal("Controller Screen", run.State);
+                Assert.Equal(new[] { "Player 1 : Keyboard", "Player 2 : Not Connected", "Player 3 : Not Connected", "Player 4 : Not Connected" },
+                    Enumerable.Range(1, 4).Select(i => Line(run, i)));
+                run.Step(2, draw: true);
+                run.Tap(Keys.Escape);
+                Assert.Equal("Options", run.State);
+
+                GameState screen = GameRun.Get<GameState>(run.Game, "gameState");
+                // The flag starts true on a windowed screen, so the first press only sets it false.
+                run.Tap(Keys.Up, Keys.Up, Keys.Space);
+                Assert.False(screen.IsFullScreen);
+                Assert.False(run.Game.graphics.IsFullScreen);
+                Assert.Equal("Full Screen : OFF", Line(run, 5));
+                run.Tap(Keys.Space);
+                Assert.True(run.Game.graphics.IsFullScreen);
+                Assert.Equal("Full Screen : ON", Line(run, 5));
+                run.Tap(Keys.Space);
+                Assert.False(run.Game.graphics.IsFullScreen);
+            }
+        }
+
+        [Fact]
+        public void OptionsChangeResolutionSizesTheBackBufferAndDefaultGoesBackToTheDesktopSize()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                run.Tap(Keys.Up, Keys.Up, Keys.Up, Keys.Space, Keys.Up, Keys.Space);
+                Assert.Equal("Screen Resolutions", run.State);
+                GraphicsDevice device = run.Game.GraphicsDevice;
+                run.Tap(Keys.Up, Keys.Up, Keys.Space);
+                Assert.Equal("[1024*768] - 4/3", Line(run, run.Menu.Choice));
+                Assert.Equal((1024, 768), (device.PresentationParameters.BackBufferWidth, device.PresentationParameters.BackBufferHeight));
+                run.Step(2, draw: true);
+                run.Tap(Keys.Up, Keys.Up, Keys.Up, Keys.Up, Keys.Space);
+                DisplayMode desktop = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode;
+                Assert.Equal((desktop.Width, desktop.Height), (device.PresentationParameters.BackBufferWidth, device.PresentationParameters.BackBufferHeight));
+                run.Tap(Keys.Escape);
+                Assert.Equal("Options", run.State);
+            }
+        }
+
+        [Fact]
+        public void AwardsWhenPaidOpenFromTheMainMenuTheArrowsMoveOverTheTwentyAndBackReturns()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Guide.SimulateTrialMode(false);
+                run.ToMainMenu();
+                run.Tap(Keys.Up, Keys.Up, Keys.Space);
+                Assert.Equal("Achievements", run.State);
+                run.Tap(Keys.Left);
+                Assert.Equal(20, run.Menu.Choice);
+                run.Step(2, draw: true);
+                Assert.Equal("Overdriven", GameRun.Get<string>(run.Menu, "AchievementTitle"));
+                Assert.Equal("Complete All Challenges!", GameRun.Get<string>(run.Menu, "sAchievmentsDescription"));
+                run.Tap(Keys.Right, Keys.Right, Keys.Down);
+                Assert.Equal(3, run.Menu.Choice);
+                Assert.Equal("2nd Challenge", GameRun.Get<string>(run.Menu, "sAchievmentsDescription"));
+                run.Tap(Keys.Up);
+                Assert.Equal(2, run.Menu.Choice);
+                run.Tap(Keys.Escape);
+                Assert.Equal("Main Menu", run.State);
+            }
+        }
+
+        [Fact]
+        public void BuyWithNobodySignedInShowsUnloggedWhichSpaceOrBackLeavesForTheScreenItCameFrom()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                SoundEffect no = Sounds(run).NoSound;
+                int noes = Plays(no);
+                foreach (Keys back in new[] { Keys.Space, Keys.Escape })
+                {
+                    // What pad 1's X does on the trial's Main Menu (no pad here): BuyTheGame, then LastState is that menu.
+                    run.Saves.BuyTheGame(PlayerIndex.One, Sounds(run), GameRun.Get<GameState>(run.Game, "gameState"));
+                    GameRun.Set(run.Menu, "LastState", "Main Menu");
+                    Assert.Equal("Unlogged", run.State);
+                    run.Step(2, draw: true);
+                    run.Tap(back);
+                    Assert.Equal("Main Menu", run.State);
+                }
+                Assert.Equal(noes + 2, Plays(no));
             }
         }
 
