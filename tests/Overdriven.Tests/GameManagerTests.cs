@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
@@ -247,6 +248,83 @@ namespace Overdriven.Tests
                 Assert.NotEqual(old, m.player[1].ChosenColorNbr);
                 Assert.True(m.UsedPlayerColor[m.player[1].ChosenColorNbr]);
                 Assert.Equal(4, m.player.Skip(1).Select(p => p.ChosenColorNbr).Distinct().Count());
+            }
+        }
+
+        [Fact]
+        public void HoldingSChargesTheShipIntoABeamAndReleasingItGivesTheLifeBack()
+        {
+            using (GameRun run = ClassesTests.WorldOne())
+            {
+                Player p = run.Manager.player[1];
+                run.Hold(Keys.S);
+                Assert.True(run.StepUntil(() => p.Bullets.Any(b => b.IsActive && b.Scale >= 4), 20));
+                Assert.Equal(20f, p.Life);
+                run.Release(Keys.S);
+                run.Step(10);
+                Assert.Equal(30f, p.Life); // one point a step
+                Assert.True(run.StepUntil(() => p.Life == 100f, 70));
+            }
+        }
+
+        [Fact]
+        public void ACoinGivesScoreCreditAndXpAndTheLevelItReachesBringsACapsuleThatXSpreads()
+        {
+            using (GameRun run = ClassesTests.WorldOne())
+            {
+                GameManager gm = run.Manager;
+                Player p = gm.player[1];
+                Bonus coin = GameRun.Get<Bonus[]>(gm, "Bonuses")[0];
+                p.Experience = 9990; // 499 coins' worth
+                int score = p.Score, credits = p.Credits;
+                coin.Activate(p.X, p.Y);
+                run.Step(2);
+                Assert.False(coin.IsActive);
+                Assert.Equal(score + 1000, p.Score);
+                Assert.Equal(credits + 1, p.Credits);
+                Assert.Equal(10010, p.Experience);
+                Assert.Equal(3, p.Level);
+                Capsule c = p.capsules[0];
+                Func<double> gap = () => Math.Sqrt((c.X - p.X) * (c.X - p.X) + (c.Y - p.Y) * (c.Y - p.Y));
+                Assert.True(c.IsActive);
+                Assert.InRange(gap(), 45, 55);
+                run.Hold(Keys.X);
+                run.Step(80);
+                Assert.InRange(gap(), 115, 125);
+                run.Release(Keys.X);
+                run.Step(80);
+                Assert.InRange(gap(), 45, 55);
+            }
+        }
+
+        [Fact]
+        public void PowerUpsFlownIntoGiveALifeOrAFlashBombWhichWDropsOnTheEnemiesAndTheirBullets()
+        {
+            using (GameRun run = ClassesTests.WorldOne())
+            {
+                GameManager gm = run.Manager;
+                Player p = gm.player[1];
+                PowerUp powerUp = GameRun.Get<PowerUp[]>(gm, "powerups")[0];
+                int lives = p.Lives;
+                powerUp.Generate(p.X, p.Y, 2);
+                run.Step(2);
+                Assert.False(powerUp.IsActive);
+                Assert.Equal(lives + 1, p.Lives);
+
+                Texture2D enemy = GameRun.Get<Texture2D>(gm, "ENMY1R");
+                gm.GenerateWorldLine(enemy, enemy, enemy, enemy, enemy, enemy, enemy, null, null, null, null, null, null, null);
+                OccludersAndEnemiesGenerator first = gm.OccludersAndEnemies.First(o => o.IsActive);
+                Assert.True(run.StepUntil(() => first.Y > 0, 400));
+                gm.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, gm);
+                Tap(run, Keys.W); // no bomb yet
+                Assert.True(first.IsActive && gm.EnemyBulletsPink[0].IsActive);
+                powerUp.Generate(p.X, p.Y, 3);
+                run.Step(2);
+                Assert.Equal(1, p.SuperBombs);
+                Tap(run, Keys.W);
+                Assert.Equal(0, p.SuperBombs);
+                Assert.DoesNotContain(gm.OccludersAndEnemies, o => o.IsActive && o.IsEnemy);
+                Assert.DoesNotContain(gm.EnemyBulletsPink, b => b.IsActive);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace Overdriven.Tests
         }
 
         [Fact]
-        public void ClearingWorldSevenEndsTheGameAndAChallengeGoesBackToTheChallenges()
+        public void ClearingWorldSevenEndsTheGameLeftBySpaceOrEscAndAChallengeGoesBackToTheChallenges()
         {
             using (GameRun run = new GameRun())
             {
@@ -62,6 +62,12 @@ namespace Overdriven.Tests
                 ClearStage(run, gm);
                 Assert.True(run.Saves.Challenges[3]);
                 Assert.Equal("Challenges", run.State);
+
+                gm = WorldTests.Start(run, 7, false);
+                ClearStage(run, gm);
+                Assert.Equal("End Game", run.State);
+                run.Press(Keys.Escape, 10);
+                Assert.Equal("Main Title", run.State);
             }
         }
 
@@ -107,6 +113,65 @@ namespace Overdriven.Tests
                 Player p = gm.player[1];
                 GameRun.Get<SecretCow>(gm, "secretCow").Activate(p.X, p.Y);
                 Assert.True(run.StepUntil(() => run.Saves.WorldCows[2], 60));
+            }
+        }
+
+        // Lays keys on player 1's ship, which takes them on the next step.
+        static void TakeKeys(GameRun run, GameManager gm, params int[] keys)
+        {
+            foreach (int k in keys)
+                gm.ItemKeys[k].Activate(gm.player[1].X, gm.player[1].Y);
+            run.Step(1);
+            Assert.All(keys, k => Assert.True(gm.TempWorldKey[k]));
+        }
+
+        [Fact]
+        public void KeysAreSavedOnlyWhenTheStageIsClearedAndSixOpenStageFour()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Guide.SimulateTrialMode(false);
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 1, false);
+                TakeKeys(run, gm, 5);
+                gm.player[1].IsDead = true;
+                run.Step(1);
+                Assert.Equal("Game Over", run.State);
+                run.Step(130);
+                run.Press(Keys.Q, 1); // retry
+                Assert.Equal("In Game Mode", run.State);
+                TakeKeys(run, gm, 1, 2, 3, 4);
+                ClearStage(run, gm);
+                Assert.Equal(new[] { 1, 2, 3, 4 }, Enumerable.Range(0, 36).Where(k => run.Saves.WorldKey[k]));
+                Assert.False(run.Saves.StageIsUnlocked[4]);
+
+                Assert.Equal(2, gm.World);
+                TakeKeys(run, gm, 6, 7);
+                ClearStage(run, gm);
+                Assert.True(run.Saves.StageIsUnlocked[4]);
+            }
+        }
+
+        [Fact]
+        public void WorldSevensFlashBombPromptAnsweredWithWClearsTheScreenForFree()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.ToMainMenu();
+                GameManager gm = WorldTests.Start(run, 7, false);
+                gm.EnemyTimer = 128 * 330 - 4;
+                run.Step(2);
+                QuickTimeEvent qte = GameRun.Get<QuickTimeEvent>(gm, "QTE");
+                Assert.True(qte.IsActive);
+                Assert.Equal("B", qte.ButtonName);
+                run.Step(3, draw: true);
+                gm.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, gm);
+                // The ship holds no flash bomb: the prompt's is free.
+                run.Hold(Keys.W);
+                run.Step(1);
+                run.Release(Keys.W);
+                Assert.False(qte.IsActive);
+                Assert.False(gm.EnemyBulletsPink[0].IsActive);
             }
         }
     }
