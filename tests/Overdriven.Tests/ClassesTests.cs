@@ -103,16 +103,16 @@ namespace Overdriven.Tests
                 FallingSnow[] flakes = GameRun.Get<FallingSnow[]>(gm, "fallingsnow");
                 run.Step(400);
                 run.Step(2, draw: true);
-                int left = 0, came = 0;
+                // Once the pool is full, a flake that leaves the screen frees its slot and the same
+                // step's Snow starts a new flake there, with a new transparency.
+                int renewed = 0;
                 for (int step = 0; step < 60; step++)
                 {
-                    bool[] before = flakes.Select(f => f.IsActive).ToArray();
+                    int[] before = flakes.Select(f => f.IsActive ? f.AlphaMove : -1).ToArray();
                     run.Step(1);
-                    left += Enumerable.Range(0, flakes.Length).Count(i => before[i] && !flakes[i].IsActive);
-                    came += Enumerable.Range(0, flakes.Length).Count(i => !before[i] && flakes[i].IsActive);
+                    renewed += Enumerable.Range(0, flakes.Length).Count(i => before[i] >= 0 && (!flakes[i].IsActive || flakes[i].AlphaMove != before[i]));
                 }
-                Assert.True(left > 0);
-                Assert.True(came > 0);
+                Assert.True(renewed > 20);
             }
         }
 
