@@ -71,16 +71,10 @@ namespace Overdriven.Tests
                 // Player 1 flies into the zone before the barrage, with the arrow keys.
                 Assert.True(run.StepUntil(() =>
                 {
-                    foreach (Keys k in new[] { Keys.Left, Keys.Right, Keys.Up, Keys.Down })
-                        run.Release(k);
-                    if (p.X < area.BoundingBox.Center.X - 8) run.Hold(Keys.Right);
-                    if (p.X > area.BoundingBox.Center.X + 8) run.Hold(Keys.Left);
-                    if (p.Y < area.BoundingBox.Center.Y - 8) run.Hold(Keys.Down);
-                    if (p.Y > area.BoundingBox.Center.Y + 8) run.Hold(Keys.Up);
+                    WorldTests.Steer(run, p, area.BoundingBox.Center.X, area.BoundingBox.Center.Y);
                     return area.BoundingBox.Contains(p.CollisionBox);
                 }, 120));
-                foreach (Keys k in new[] { Keys.Left, Keys.Right, Keys.Up, Keys.Down })
-                    run.Release(k);
+                WorldTests.Steer(run, p, p.X, p.Y); // stays there
                 float life = p.Life;
                 int fired = 0;
                 Assert.True(run.StepUntil(() =>

@@ -20,7 +20,7 @@ namespace Overdriven.Tests
         }
 
         /// <summary>Holds a key for one game step (a 20-frame press repeats in the menus).</summary>
-        static void Tap(GameRun run, Keys key)
+        internal static void Tap(GameRun run, Keys key)
         {
             run.Hold(key);
             run.Step(1);

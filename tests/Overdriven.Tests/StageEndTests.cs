@@ -16,9 +16,7 @@ namespace Overdriven.Tests
             Assert.Equal("Stage Clear", run.State);
             run.Step(3, draw: true);
             run.Step(127);
-            run.Hold(Keys.Q);
-            run.Step(1);
-            run.Release(Keys.Q);
+            GameManagerTests.Tap(run, Keys.Q);
         }
 
         [Fact]
@@ -71,6 +69,17 @@ namespace Overdriven.Tests
             }
         }
 
+        // Runs the world's script up to the prompt of that row, which asks for that button.
+        static QuickTimeEvent Prompt(GameRun run, GameManager gm, int row, string button)
+        {
+            gm.EnemyTimer = 128 * row - 4;
+            run.Step(2);
+            QuickTimeEvent qte = GameRun.Get<QuickTimeEvent>(gm, "QTE");
+            Assert.True(qte.IsActive);
+            Assert.Equal(button, qte.ButtonName);
+            return qte;
+        }
+
         [Fact]
         public void WorldTwosThunderPromptAnsweredWithDSendsTheEnemiesAway()
         {
@@ -78,16 +87,10 @@ namespace Overdriven.Tests
             {
                 run.ToMainMenu();
                 GameManager gm = WorldTests.Start(run, 2, false);
-                gm.EnemyTimer = 128 * 100 - 4;
-                run.Step(2);
-                QuickTimeEvent qte = GameRun.Get<QuickTimeEvent>(gm, "QTE");
-                Assert.True(qte.IsActive);
-                Assert.Equal("Y", qte.ButtonName);
+                QuickTimeEvent qte = Prompt(run, gm, 100, "Y");
                 Assert.True(run.StepUntil(() => gm.OccludersAndEnemies.Any(o => o.IsActive && o.IsEnemy && !o.IsOccluder), 600));
                 run.Step(3, draw: true);
-                run.Hold(Keys.D);
-                run.Step(1);
-                run.Release(Keys.D);
+                GameManagerTests.Tap(run, Keys.D);
                 Assert.False(qte.IsActive);
                 Assert.All(gm.OccludersAndEnemies.Where(o => o.IsActive && o.IsEnemy && !o.IsOccluder), o => Assert.Equal(22, o.Trajectoire));
             }
@@ -159,17 +162,11 @@ namespace Overdriven.Tests
             {
                 run.ToMainMenu();
                 GameManager gm = WorldTests.Start(run, 7, false);
-                gm.EnemyTimer = 128 * 330 - 4;
-                run.Step(2);
-                QuickTimeEvent qte = GameRun.Get<QuickTimeEvent>(gm, "QTE");
-                Assert.True(qte.IsActive);
-                Assert.Equal("B", qte.ButtonName);
+                QuickTimeEvent qte = Prompt(run, gm, 330, "B");
                 run.Step(3, draw: true);
                 gm.EnemyBulletsPink[0].Fire(200, 100, 1f, false, false, gm);
                 // The ship holds no flash bomb: the prompt's is free.
-                run.Hold(Keys.W);
-                run.Step(1);
-                run.Release(Keys.W);
+                GameManagerTests.Tap(run, Keys.W);
                 Assert.False(qte.IsActive);
                 Assert.False(gm.EnemyBulletsPink[0].IsActive);
             }

@@ -21,6 +21,20 @@ namespace Overdriven.Tests
             return gm;
         }
 
+        /// <summary>
+        /// Holds, for this step, the arrows that bring the ship towards (x, y); with no y it keeps
+        /// its height. Stops steering within 8 pixels.
+        /// </summary>
+        internal static void Steer(GameRun run, Player p, int x, int? y = null)
+        {
+            foreach (Keys k in new[] { Keys.Left, Keys.Right, Keys.Up, Keys.Down })
+                run.Release(k);
+            if (x < p.X - 8) run.Hold(Keys.Left);
+            if (x > p.X + 8) run.Hold(Keys.Right);
+            if (y < p.Y - 8) run.Hold(Keys.Up);
+            if (y > p.Y + 8) run.Hold(Keys.Down);
+        }
+
         static string CenterText(GameManager gm)
         {
             return GameRun.Get<string>(GameRun.Get<object>(gm, "CenterText"), "Str");
@@ -149,10 +163,7 @@ namespace Overdriven.Tests
                 run.Hold(Keys.Q);
                 Assert.True(run.StepUntil(() =>
                 {
-                    run.Release(Keys.Left);
-                    run.Release(Keys.Right);
-                    if (button.MovingX < p.X - 8) run.Hold(Keys.Left);
-                    if (button.MovingX > p.X + 8) run.Hold(Keys.Right);
+                    Steer(run, p, button.MovingX);
                     return button.IsOn;
                 }, 600));
                 run.Release(Keys.Q);
@@ -174,10 +185,7 @@ namespace Overdriven.Tests
                 // Steers player 1 under the falling key with the arrow keys.
                 Assert.True(run.StepUntil(() =>
                 {
-                    run.Release(Keys.Left);
-                    run.Release(Keys.Right);
-                    if (key.MovingX < p.X - 8) run.Hold(Keys.Left);
-                    if (key.MovingX > p.X + 8) run.Hold(Keys.Right);
+                    Steer(run, p, key.MovingX);
                     return gm.TempWorldKey[1];
                 }, 900));
                 Assert.False(key.IsActive);
