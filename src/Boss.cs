@@ -646,11 +646,10 @@ namespace Overdriven
                 }
 
                 //Lifebar
-                spriteBatch.Draw(Lifebar, new Vector2(GameWidth / 2, 640), new Rectangle(0, 0, iMaxLife, Lifebar.Height), new Color(0, 0, 0, 90), MathHelper.ToRadians(0), new Vector2(Lifebar.Width / 2, Lifebar.Height / 2), 1.0f, SpriteEffects.None, 0f);
+                spriteBatch.Draw(Lifebar, new Vector2(GameWidth / 2, 640), new Rectangle(0, 0, Lifebar.Width, Lifebar.Height), new Color(0, 0, 0, 90), MathHelper.ToRadians(0), new Vector2(Lifebar.Width / 2, Lifebar.Height / 2), 1.0f, SpriteEffects.None, 0f);
                 // The filled width scales with remaining life using integer division. For example,
                 // a 400-pixel bar at 14000 of 28000 life shows 200 pixels. The backing bar above
-                // uses iMaxLife as its source width, so it is clipped to the texture whenever
-                // iMaxLife is larger than the texture.
+                // uses the full texture width as its source width.
                 spriteBatch.Draw(Lifebar, new Vector2(GameWidth / 2, 640), new Rectangle(0, 0, ((Lifebar.Width * Life) / (iMaxLife)), Lifebar.Height), Color.White, MathHelper.ToRadians(0), new Vector2(Lifebar.Width / 2, Lifebar.Height / 2), 1.0f, SpriteEffects.None, 0f);
 
                 if (Life > 0)
