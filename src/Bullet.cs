@@ -340,6 +340,7 @@ namespace Overdriven
             iY = 0;
             bActive = false;
             HeadHunter = false;
+            HeadHunterLifeTime = 30;
             Waves = false;
             bChangeDirection = false;
             CapsuleBullets = false;
@@ -483,19 +484,19 @@ namespace Overdriven
                     // Move towards the destination chosen by the player
                     if (InputDestY > iY)
                     {
-                        iY += iSpeed;
+                        iY += Math.Min(iSpeed, InputDestY - iY);
                     }
                     if (InputDestX > iX)
                     {
-                        iX += iSpeed;
+                        iX += Math.Min(iSpeed, InputDestX - iX);
                     }
                     if (InputDestY < iY)
                     {
-                        iY -= iSpeed;
+                        iY -= Math.Min(iSpeed, iY - InputDestY);
                     }
                     if (InputDestX < iX)
                     {
-                        iX -= iSpeed;
+                        iX -= Math.Min(iSpeed, iX - InputDestX);
                     }
 
                     // When the headhunter reaches its destination
