@@ -158,10 +158,10 @@ namespace Overdriven
                     }
                     else if (CapsuleID == 1)
                     {
-                        // Offset of 200 radians from pod 0. Pods whose ID has no case for the
+                        // Opposite pod 0 on the orbit. Pods whose ID has no case for the
                         // current count keep their last position.
-                        iX = player.X + ((int)(Math.Cos(fRotation+200)*CapsuleDistance));
-                        iY = player.Y + ((int)(Math.Sin(fRotation + 200) * CapsuleDistance));
+                        iX = player.X + ((int)(Math.Cos(fRotation + MathHelper.Pi) * CapsuleDistance));
+                        iY = player.Y + ((int)(Math.Sin(fRotation + MathHelper.Pi) * CapsuleDistance));
                     }
                 }
                 else if (player.ActiveCapsulesNbr == 3)
@@ -173,15 +173,15 @@ namespace Overdriven
                     }
                     else if (CapsuleID == 1)
                     {
-                        // Pods 1 and 2 sit at +133 and -133 radians from pod 0.
-                        iX = player.X + ((int)(Math.Cos(fRotation+133) * CapsuleDistance));
-                        iY = player.Y + ((int)(Math.Sin(fRotation + 133) * CapsuleDistance));
+                        // Pods 1 and 2 sit a third of a turn either side of pod 0.
+                        iX = player.X + ((int)(Math.Cos(fRotation + MathHelper.TwoPi / 3) * CapsuleDistance));
+                        iY = player.Y + ((int)(Math.Sin(fRotation + MathHelper.TwoPi / 3) * CapsuleDistance));
                     }
 
                     else if (CapsuleID == 2)
                     {
-                        iX = player.X + ((int)(Math.Cos(fRotation-133) * CapsuleDistance));
-                        iY = player.Y + ((int)(Math.Sin(fRotation - 133) * CapsuleDistance));
+                        iX = player.X + ((int)(Math.Cos(fRotation - MathHelper.TwoPi / 3) * CapsuleDistance));
+                        iY = player.Y + ((int)(Math.Sin(fRotation - MathHelper.TwoPi / 3) * CapsuleDistance));
                     }
                 }
             }
