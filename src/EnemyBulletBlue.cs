@@ -114,9 +114,9 @@ namespace Overdriven
             MovingX = X + Z;
             this.IsActive = true;
             Focusing = true;
-            // Only one turn step of at most 1 radian is applied, starting from the previous
-            // spotlightAngle, so a single Fire may not point straight at the target.
-            spotlightAngle = TurnToFace(new Vector2(MovingX,Y), new Vector2(InputDestX,InputDestY), this.spotlightAngle,1);
+            // One turn step of up to pi radians is applied, starting from the previous
+            // spotlightAngle, so a single Fire points straight at the target.
+            spotlightAngle = TurnToFace(new Vector2(MovingX,Y), new Vector2(InputDestX,InputDestY), this.spotlightAngle,MathHelper.Pi);
             MenuBarAlpha = 20; iMenuBarSens = 1;
         }
 
