@@ -247,7 +247,10 @@ namespace Overdriven
             // Turns at most 1 radian from the previous spotlightAngle, so the aim only fully
             // reaches the target when the last heading was within 1 radian of it.
             spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, 1f);
-            spotlightAngle = spotlightAngle + fRotation;
+            if (BulletTrajectoire >= 1 && BulletTrajectoire <= 4)
+            {
+                spotlightAngle = WrapAngle(spotlightAngle + MathHelper.ToRadians(fRotation));
+            }
 
             MenuBarAlpha = 20;
             iMenuBarSens = 1;
