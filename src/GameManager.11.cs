@@ -511,13 +511,15 @@ namespace Overdriven
 
                     spriteBatch.End();
                 }
-                // This DrawString is outside any Begin and End pair, so SpriteBatch throws if it
-                // runs with bShowMessageText set and a non-null MessageText.
+                // This DrawString has its own Begin and End pair, and runs when bShowMessageText
+                // is set and MessageText is non-null.
                 if (bShowMessageText && MessageText != null)
                 {
+                    spriteBatch.Begin();
                     // The text is centered by taking half its measured width off the middle. For
                     // example, with GameWidth 1280 and a width of 300, it starts at x 490.
                     spriteBatch.DrawString(spriteFontMenu, MessageText, new Vector2(GameWidth / 2 - ((int)spriteFontMenu.MeasureString(MessageText).X / 2), GameHeight / 2), Color.White);
+                    spriteBatch.End();
 
                 }
                 spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.Additive);
