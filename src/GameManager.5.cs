@@ -221,13 +221,12 @@ namespace Overdriven
                     {
                         //OK FIND IF BULLET INTERSECTS OCCLUDER OK
                         //ALSO CHECK IF OCCLUDER IS ACTIVE OK
-                        if (Intersects(player[p].Bullets[i].BoundingBox, OccludersAndEnemies[j].CollisionBox)
+                        if (player[p].Bullets[i].IsActive
+                            && Intersects(player[p].Bullets[i].BoundingBox, OccludersAndEnemies[j].CollisionBox)
                             && OccludersAndEnemies[j].IsActive == true && OccludersAndEnemies[j].IsEnemy)
                         {
-                            // The same bullet index i keeps being tested after RemoveBullet in the
-                            // later checks below and its X, Y and Scale are still read for the
-                            // impact effect, so one shot can register on more than one target in
-                            // the same pass.
+                            // Once RemoveBullet has run, the later checks below skip bullet index
+                            // i, though its X, Y and Scale are still read for the impact effect.
                             player[p].RemoveBullet(i);
                             // Hitting a plain occluder still consumes the shot but does not build
                             // the combo; only non-occluders reset TimerHit and raise HitsCounter.
@@ -331,7 +330,7 @@ namespace Overdriven
                     {
                         // Laser blocks only absorb the shot and count toward the combo; they take
                         // no damage and give no points.
-                        if (LazerBlocksLeft[j].IsActive &&
+                        if (player[p].Bullets[i].IsActive && LazerBlocksLeft[j].IsActive &&
                             Intersects(player[p].Bullets[i].BoundingBox, LazerBlocksLeft[j].CollisionBox))
                         {
 
@@ -346,9 +345,9 @@ namespace Overdriven
                                     break;
                                 }
                         }
-                        // Checked independently of the left block, so one shot can register on
-                        // both a left and a right block.
-                        if (LazerBlocksRight[j].IsActive && Intersects(player[p].Bullets[i].BoundingBox, LazerBlocksRight[j].CollisionBox))
+                        // Checked after the left block, and skipped if the left block already
+                        // took the shot.
+                        if (player[p].Bullets[i].IsActive && LazerBlocksRight[j].IsActive && Intersects(player[p].Bullets[i].BoundingBox, LazerBlocksRight[j].CollisionBox))
                         {
                             player[p].RemoveBullet(i);
                             player[p].TimerHit = 0;
@@ -363,7 +362,7 @@ namespace Overdriven
                         }
                     }
                     //If Bullet Hits MiniBossCarrier
-                    if (Intersects(player[p].Bullets[i].BoundingBox, miniboss.CollisionBox) && miniboss.IsActive == true)
+                    if (player[p].Bullets[i].IsActive && Intersects(player[p].Bullets[i].BoundingBox, miniboss.CollisionBox) && miniboss.IsActive == true)
                     {
                         // Every hit on the miniboss, not just the killing one, may spawn a
                         // power-up.
@@ -434,7 +433,7 @@ namespace Overdriven
                     }
 
                     //If Bullet Hits World Boss
-                    if (WorldBoss.IsActive && Intersects(player[p].Bullets[i].BoundingBox, WorldBoss.CollisionBox))
+                    if (player[p].Bullets[i].IsActive && WorldBoss.IsActive && Intersects(player[p].Bullets[i].BoundingBox, WorldBoss.CollisionBox))
                     {
                         // The world boss gives no score here; only damage, combo and a possible
                         // power-up.
@@ -471,7 +470,7 @@ namespace Overdriven
                     {
                         // Only two buttons are checked; each reacts to the base BulletPower, not
                         // the player's bullet scale.
-                        if (gpeButton[nbrOfButton].IsActive &&
+                        if (player[p].Bullets[i].IsActive && gpeButton[nbrOfButton].IsActive &&
                             Intersects(player[p].Bullets[i].BoundingBox, gpeButton[nbrOfButton].CollisionBox))
                         {
 
