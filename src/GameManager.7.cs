@@ -492,7 +492,7 @@ namespace Overdriven
                     && player[2].HitsCounter < 5000
                     && player[3].HitsCounter < 5000
                     && player[4].HitsCounter < 5000)
-                    GameOver();
+                    if (gameState.State != "Stage Clear" && gameState.State != "Game Over") GameOver();
             }
             else if (WorldBoss.IsDead) Wingame(); 
                       
@@ -503,7 +503,7 @@ namespace Overdriven
                   && (player[3].IsDead || !player[3].IsActive)
                   && (player[4].IsDead || !player[4].IsActive))
                   || player[0].IsDead)    //SURVIVAL MODE
-                GameOver();
+                if (gameState.State != "Stage Clear" && gameState.State != "Game Over") GameOver();
         }
 
         //***************************************************
@@ -543,6 +543,7 @@ namespace Overdriven
                 // and then restarts the scan. X varies by up to 32 either side, and Y by up to 31.
                 while (tempNumberOfExplosionsGenerated < 6)
                 {
+                    bool tempSlotFound = false;
                     for (int j = 0; j < MaxOccludersAndEnemies; j++)
                     {
                         int tempExplosionX = rndGen.Next(player[i].X - 32, player[i].X + 32);  //generates explosions around players X,Y
@@ -551,9 +552,11 @@ namespace Overdriven
                         {
                             Explosions[j].PlayerDeathActivate(tempExplosionX, tempExplosionY, 2.5f);
                             tempNumberOfExplosionsGenerated++;
+                            tempSlotFound = true;
                             break;
                         }
                     }
+                    if (!tempSlotFound) break;
                 }
                 // Die runs before the position is adjusted, so the adjustments below decide where
                 // the player comes back.
