@@ -152,6 +152,7 @@ namespace Overdriven
             this.iX = x;
             this.iY = y;
             this.iScore = Score;
+            this.Str = Score.ToString();
             this.Xplace = iX + iZ;
             this.bActive = true;
             Alphapercent = 255;
