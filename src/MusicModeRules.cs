@@ -214,7 +214,7 @@ namespace Overdriven
             if (bActive)
             {
                 // Opens and closes its own batch, so the caller must not already have one open.
-                sb.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
+                sb.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
                 
                 // Meter rows stack upward from the bottom at heights of 1/20, 2/20 and 3/20, with
                 // the phase label at 4/20; all are right-aligned to 1/20 from the edge.
@@ -447,9 +447,8 @@ namespace Overdriven
                 }
                 else if (iMusicGamePhase == 4)
                 {
-                    // Phase 4 needs a meter at exactly 100, so a meter that jumps past 100 never
-                    // completes it; earlier phases accept 100 or more.
-                    if (RockSynchronisation == 100 || FunkSynchronisation == 100 || ReggaeSynchronisation == 100)
+                    // Phase 4, like the earlier phases, accepts a meter at 100 or more.
+                    if (RockSynchronisation >= 100 || FunkSynchronisation >= 100 || ReggaeSynchronisation >= 100)
                     {
                         if (FunkSynchronisation >= 100) iPart4Phase = 1;
                         if (RockSynchronisation >= 100) iPart4Phase = 2;
