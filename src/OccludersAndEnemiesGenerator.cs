@@ -5454,7 +5454,7 @@ namespace Overdriven
                                 iY += YDirection;
                             }
 
-                            if (MovingInitY == 0)
+                            if (MovingInitY <= 0)
                             {
                                 YDirection = -YDirection;
                                 MovingInitY += YDirection;
