@@ -228,7 +228,7 @@ namespace Overdriven
             }
             // Trims half the crop from every edge, e.g. a 64 crop on a 1024-wide texture gives a
             // source starting at 32 with width 960; the larger crops hide more of the border.
-            Rectangle SourceRectangle = new Rectangle(CroppedWidth / 2, CroppedHeight / 2, TextureEffect.Width - CroppedWidth, TextureEffect.Height - CroppedHeight);
+            Rectangle SourceRectangle = new Rectangle(CroppedWidth / 2, CroppedHeight / 2, rt.Width - CroppedWidth, rt.Height - CroppedHeight);
 
             // Sampler slot 1 feeds the distortion map to the refraction shader; slot 0 is taken by
             // the sprite being drawn.
