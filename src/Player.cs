@@ -987,7 +987,7 @@ namespace Overdriven
         {
             get
             {
-                return fFireRateDelay[iWeaponFireRate];
+                return fFireRateDelay[Math.Min(iWeaponFireRate, fFireRateDelay.Length - 1)];
             }
         }
 
