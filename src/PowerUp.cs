@@ -69,7 +69,7 @@ namespace Overdriven
             {
                 return new Rectangle(
                     Xplace - (this.iFrameWidth / 2),
-                    iY - (this.iFrameHeight / 2),
+                    Yplace - (this.iFrameHeight / 2),
                     iFrameWidth,
                     iFrameHeight);
             }
@@ -175,9 +175,9 @@ namespace Overdriven
                 fRotation += 3;
                 if (fRotation >= 360)
                     fRotation = 0;
-                // Only iY is checked against 720, so a side-scrolling pick-up, which moves on X,
-                // is never reset by this test.
-                if (iY > 720)
+                // iY is checked against 720; a side-scrolling pick-up, which moves on X,
+                // is reset once it has passed the left edge.
+                if (iY > 720 || (SideScroll && iX < -iFrameWidth))
                     Reset();
             }
         }
