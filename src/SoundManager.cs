@@ -324,7 +324,7 @@ namespace Overdriven
             }
             if (gameState.State == "Main Title")
             {
-                // StopMusic clears BackgroundMusic only when music was actually playing.
+                // StopMusic clears BackgroundMusic only when music was playing or paused.
                 StopMusic();
                 // Both Stopped and Paused start the sound over with Play, so leaving the title
                 // screen and coming back restarts the loop.
@@ -438,13 +438,12 @@ namespace Overdriven
         }
 
         /// <summary>
-        /// BackgroundMusic is set to null only when the player was Playing. After a stop from a
-        /// paused state the field still holds the old track, and MusicUpdate will not restart the
-        /// theme.
+        /// BackgroundMusic is set to null when the player was Playing or Paused, so MusicUpdate
+        /// can start the theme again afterwards.
         /// </summary>
         public void StopMusic()
         {
-            if (MediaPlayer.State == MediaState.Playing)
+            if (MediaPlayer.State == MediaState.Playing || MediaPlayer.State == MediaState.Paused)
             {
                 MediaPlayer.Stop();
                 BackgroundMusic = null;
