@@ -244,9 +244,9 @@ namespace Overdriven
                 fRotation = 90;
             }
 
-            // Turns at most 1 radian from the previous spotlightAngle, so the aim only fully
-            // reaches the target when the last heading was within 1 radian of it.
-            spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, 1f);
+            // A turn of up to pi radians from the previous spotlightAngle, so the aim always
+            // reaches the target.
+            spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, MathHelper.Pi);
             if (BulletTrajectoire >= 1 && BulletTrajectoire <= 4)
             {
                 spotlightAngle = WrapAngle(spotlightAngle + MathHelper.ToRadians(fRotation));
@@ -270,7 +270,7 @@ namespace Overdriven
 
             iScale = Scale;
 
-            spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, 1f);
+            spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, MathHelper.Pi);
 
             BulletTrajectoire = Trajectoire;
             MenuBarAlpha = 20;
