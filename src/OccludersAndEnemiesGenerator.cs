@@ -5470,7 +5470,7 @@ namespace Overdriven
                                 iY -= YDirection;
                             }
 
-                            if (MovingInitY == 0)
+                            if (MovingInitY >= 0)
                             {
                                 YDirection = -YDirection;
                                 MovingInitY -= YDirection;
