@@ -34,25 +34,36 @@ namespace Overdriven.Tests
             return gm.EnemyBulletsYellow[s];
         }
 
-        static double Distance(EnemyBulletYellow b, Player p)
+        static double Distance(int x, int y, Player p)
         {
-            return Math.Sqrt((b.MovingX - p.X) * (b.MovingX - p.X) + (b.Y - p.Y) * (b.Y - p.Y));
+            return Math.Sqrt((x - p.X) * (x - p.X) + (y - p.Y) * (y - p.Y));
         }
 
         [Fact]
-        public void AYellowBulletFliesStraightIntoThePlayerItIsFiredAt()
+        public void AYellowOrBlueBulletFliesStraightIntoThePlayerItIsFiredAt()
         {
             using (GameRun run = WorldOne())
             {
                 GameManager gm = run.Manager;
                 Player p = gm.player[1];
                 EnemyBulletYellow b = FireYellow(gm, p.X + 400, 0);
-                double start = Distance(b, p);
+                double start = Distance(b.MovingX, b.Y, p);
                 run.Step(3, draw: true);
-                Assert.True(Distance(b, p) < start - 5);
+                Assert.True(Distance(b.MovingX, b.Y, p) < start - 5);
                 Assert.True(run.StepUntil(() => !b.IsActive, 300));
-                Assert.InRange(Distance(b, p), 0, 45);
+                Assert.InRange(Distance(b.MovingX, b.Y, p), 0, 45);
                 Assert.True(p.Life < 100);
+                // Blue shots from the right, then from the left: the second turns half a turn from the first.
+                foreach (int dx in new[] { 300, -300 })
+                {
+                    int e = Array.FindIndex(gm.OccludersAndEnemies, o => !o.IsActive);
+                    gm.OccludersAndEnemies[e].X = p.X + dx;
+                    gm.OccludersAndEnemies[e].Y = p.Y;
+                    gm.FireEnemyBulletBlue(1, e);
+                    EnemyBulletBlue blue = gm.EnemyBulletsBlue.First(x => x.IsActive);
+                    Assert.True(run.StepUntil(() => !blue.IsActive, 300));
+                    Assert.InRange(Distance(blue.MovingX, blue.Y, p), 0, 45);
+                }
             }
         }
 

@@ -85,6 +85,24 @@ namespace Overdriven.Tests
         }
 
         [Fact]
+        public void AShipWhoseLifeRunsOutWhileEveryExplosionIsBusyStillLosesALife()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartGame(run);
+                GameManager m = run.Manager;
+                foreach (Explosion e in m.Explosions) e.PlayerDeathActivate(640, 360, 2.5f);
+                m.player[1].Life = 0;
+                int lives = m.player[1].Lives;
+                // Off the game's thread, so a death that never ends fails here instead of hanging the run.
+                var death = new System.Threading.Thread(() => m.CheckMustDie(1)) { IsBackground = true };
+                death.Start();
+                Assert.True(death.Join(5000));
+                Assert.Equal(lives - 1, m.player[1].Lives);
+            }
+        }
+
+        [Fact]
         public void GameOverEscReturnsToTheStageSelectOnlyAfterTwoSeconds()
         {
             using (GameRun run = new GameRun())

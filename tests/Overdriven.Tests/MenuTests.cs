@@ -97,8 +97,11 @@ namespace Overdriven.Tests
                 Assert.True(frozen.IsActive);
                 run.Step(10, draw: true);
                 Assert.True(frozen.Alphapercent > 0);
+                run.Manager.player[1].Score = 8000000;
                 run.Manager.player[1].IsDead = true;
                 Assert.True(run.StepUntil(() => run.State == "Game Over", 10));
+                // Both of the challenge's loss checks see the lost ship; the score still goes in once.
+                Assert.Single(run.Saves.WorldScores.BestScores, 8000000);
                 run.Step(130);
                 run.Tap(Keys.Escape);
                 Assert.Equal("Challenges", run.State);
