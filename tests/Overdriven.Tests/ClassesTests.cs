@@ -8,7 +8,7 @@ using Xunit;
 namespace Overdriven.Tests
 {
     /// <summary>
-    /// The six classes the first commit lacked (issue 4), each through the game code that uses it.
+    /// The six classes the first commit lacked, each through the game code that uses it.
     /// </summary>
     public class ClassesTests
     {

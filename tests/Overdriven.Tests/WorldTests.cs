@@ -7,7 +7,7 @@ using Xunit;
 namespace Overdriven.Tests
 {
     /// <summary>
-    /// The worlds' scripts (GameManager.ArcadeGameWorlds, issue 7), run by the game's own steps.
+    /// The worlds' scripts (GameManager.ArcadeGameWorlds), run by the game's own steps.
     /// </summary>
     public class WorldTests
     {
