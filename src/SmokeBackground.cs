@@ -87,7 +87,7 @@ namespace Overdriven
                 game.GraphicsDevice.Textures[1] = waterfallTexture;
                 refractionEffect.Parameters["DisplacementScroll"].SetValue(new Vector2((float)Math.Cos(time), (float)Math.Sin(time)));
                 spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, null, null, refractionEffect);
-                spriteBatch.Draw(rt, new Rectangle(0, 0, 1280, 720), new Rectangle(32, 32, rt.Width - 64, rt.Height - 64), new Color(90, 90, 110, iAlphapercent));
+                spriteBatch.Draw(rt, new Rectangle(0, 0, GameWidth, 720), new Rectangle(32, 32, rt.Width - 64, rt.Height - 64), new Color(90, 90, 110, iAlphapercent));
                 spriteBatch.End();
                 game.GraphicsDevice.Textures[1] = null;
             }
