@@ -425,6 +425,8 @@ namespace Overdriven
         //**************************************************
         public void GameOver()
         {
+            // A run ends once: a second loss check, or one after a win, in the same step does nothing.
+            if (gameState.State == "Stage Clear" || gameState.State == "Game Over") return;
             // Turn off vibration when game is over
             GamePad.SetVibration(PlayerIndex.One, 0.0f, 0.0f);
             GamePad.SetVibration(PlayerIndex.Two, 0.0f, 0.0f);
@@ -492,7 +494,7 @@ namespace Overdriven
                     && player[2].HitsCounter < 5000
                     && player[3].HitsCounter < 5000
                     && player[4].HitsCounter < 5000)
-                    if (gameState.State != "Stage Clear" && gameState.State != "Game Over") GameOver();
+                    GameOver();
             }
             else if (WorldBoss.IsDead) Wingame(); 
                       
@@ -503,7 +505,7 @@ namespace Overdriven
                   && (player[3].IsDead || !player[3].IsActive)
                   && (player[4].IsDead || !player[4].IsActive))
                   || player[0].IsDead)    //SURVIVAL MODE
-                if (gameState.State != "Stage Clear" && gameState.State != "Game Over") GameOver();
+                GameOver();
         }
 
         //***************************************************
