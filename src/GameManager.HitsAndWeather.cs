@@ -671,10 +671,11 @@ namespace Overdriven
                 this.soundManager.PlaySound(this.soundManager.ExplosionSound);
 
                 int p = 0;
-                // Places exactly 8 explosions at random points inside the enemy's frame, each
+                // Places up to 8 explosions at random points inside the enemy's frame, each
                 // paired with a bonus drop. p only advances when a free explosion slot is found.
                 while (p < 8)
                 {
+                    bool tempSlotFound = false;
                     for (int x = 0; x < MaxOccludersAndEnemies; x++)
                     {
                         // Random.Next excludes the upper bound. For example, with MovingX 400 and
@@ -697,10 +698,12 @@ namespace Overdriven
 
                             }
                             p++;
+                            tempSlotFound = true;
                             break;
 
                         }
                     }
+                    if (!tempSlotFound) break;
                 }
                 for (int x = 0; x < MaxOccludersAndEnemies; x++)
                 {
@@ -728,7 +731,7 @@ namespace Overdriven
         }
 
         /// <summary>
-        /// Same big burst as a large enemy, with 9 explosions instead of 8. It also sets
+        /// Same big burst as a large enemy, with up to 9 explosions instead of 8. It also sets
         /// RemovePinkBulletsTimer to 60 and shares the miniboss's GivenXp among ships 1 to 4.
         /// </summary>
         public void DestroyMiniBoss()
@@ -740,6 +743,7 @@ namespace Overdriven
                 this.RemovePinkBulletsTimer = 60;
                 while (s < 9)
                 {
+                    bool tempSlotFound = false;
                     for (int x = 0; x < MaxOccludersAndEnemies; x++)
                     {
                         int tempX = rndGen.Next(this.miniboss.MovingX - (this.miniboss.FrameWidth / 2), this.miniboss.MovingX + (this.miniboss.FrameWidth / 2));
@@ -760,10 +764,12 @@ namespace Overdriven
 
                             }
                             s++;
+                            tempSlotFound = true;
                             break;
 
                         }
                     }
+                    if (!tempSlotFound) break;
                 }
                 for (int x = 0; x < MaxOccludersAndEnemies; x++)
                 {

@@ -85,7 +85,7 @@ namespace Overdriven.Tests
         }
 
         [Fact]
-        public void AShipWhoseLifeRunsOutWhileEveryExplosionIsBusyStillLosesALife()
+        public void AShipABigEnemyOrTheMiniBossDyingWhileEveryExplosionIsBusyStillDies()
         {
             using (GameRun run = new GameRun())
             {
@@ -94,11 +94,15 @@ namespace Overdriven.Tests
                 foreach (Explosion e in m.Explosions) e.PlayerDeathActivate(640, 360, 2.5f);
                 m.player[1].Life = 0;
                 int lives = m.player[1].Lives;
+                m.OccludersAndEnemies[0].Generate(300, GameRun.Get<Texture2D>(m, "Destructible_D"));
+                m.ChoseEnemyType(0, GameRun.Get<Texture2D>(m, "Destructible_D"));
+                m.GenerateMiniBosses(1);
                 // Off the game's thread, so a death that never ends fails here instead of hanging the run.
-                var death = new System.Threading.Thread(() => m.CheckMustDie(1)) { IsBackground = true };
-                death.Start();
-                Assert.True(death.Join(5000));
+                var deaths = new System.Threading.Thread(() => { m.CheckMustDie(1); m.DestroyEnemy(0); m.DestroyMiniBoss(); }) { IsBackground = true };
+                deaths.Start();
+                Assert.True(deaths.Join(5000));
                 Assert.Equal(lives - 1, m.player[1].Lives);
+                Assert.False(m.OccludersAndEnemies[0].IsActive || m.miniboss.IsActive);
             }
         }
 
