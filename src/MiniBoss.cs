@@ -50,8 +50,7 @@ namespace Overdriven
         public int GivenXp = 900;
 
         /// <summary>
-        /// Setting X also writes iZ, and Update draws at Xplace = iX + iZ, so X = 300 puts the
-        /// sprite at Xplace 600 until Z is set on its own.
+        /// Update draws at Xplace = iX + iZ, where iZ is the horizontal offset set through Z.
         /// </summary>
         public int X
         {
@@ -59,9 +58,6 @@ namespace Overdriven
             set
             {
                 iX = value;
-                // iZ is the horizontal offset added to iX each update to give the drawn and
-                // hit-tested Xplace.
-                iZ = value;
             }
         }
 
