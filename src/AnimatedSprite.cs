@@ -220,9 +220,9 @@ namespace Overdriven
         public Rectangle GetSourceRect()
         {
             // The X position is the column within the current line. Example: frame 13 with Zob 10
-            // and a width of 64 starts at x = 192.
-            return new Rectangle(iFrameWidth * (iCurrentFrame - Zob), YTwoLines, iFrameWidth,
-                iFrameHeight);
+            // and a width of 64 starts 192 px right of the frame offset.
+            return new Rectangle(iFrameOffsetX + iFrameWidth * (iCurrentFrame - Zob), iFrameOffsetY + YTwoLines,
+                iFrameWidth, iFrameHeight);
         }
 
         public void Update(GameTime gametime)
@@ -244,8 +244,6 @@ namespace Overdriven
                     // 10 to 19 on the second, 20 to 29 on the third and 30 to 39 on the fourth.
                     if (bTwoLines)
                     {
-                        // Ignores iFrameOffsetX and iFrameOffsetY, which are not used in the
-                        // source rectangle.
                         if (iCurrentFrame < 10)
                         {
                             Zob = 0;
